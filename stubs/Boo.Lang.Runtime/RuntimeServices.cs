@@ -24,7 +24,7 @@ namespace Boo.Lang.Runtime
 				{
 					return Operate(operatorName, Convert.ToDouble(lhs), Convert.ToDouble(rhs), r => r);
 				}
-				if (lhs is float || rhs is float || lhs is decimal || rhs is decimal)
+				if (lhs is float || rhs is float)
 				{
 					return Operate(operatorName, Convert.ToDouble(lhs), Convert.ToDouble(rhs), r => (float)r);
 				}
@@ -86,7 +86,7 @@ namespace Boo.Lang.Runtime
 
 		private static bool IsNumber(object value)
 		{
-			return value is int || value is float || value is double || value is long || value is short || value is byte || value is decimal;
+			return value is int || value is float || value is double || value is long || value is short || value is byte;
 		}
 
 		public static bool ToBool(object value)

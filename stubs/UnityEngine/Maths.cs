@@ -185,8 +185,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		/// <summary>The host may seed it, so that a run can be repeated.</summary>
-		public static System.Random source = new System.Random();
+		private static readonly System.Random source = new System.Random();
 
 		public static float value => (float)source.NextDouble();
 	}
