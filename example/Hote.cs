@@ -200,7 +200,8 @@ public class Hote
 		}
 		catch (TargetInvocationException e)
 		{
-			Console.Error.WriteLine(image + " " + script.GetType().Name + "." + methode + ": " + e.InnerException);
+			Exception erreur = e.InnerException;
+			Console.Error.WriteLine(image + " " + script.GetType().Name + "." + methode + ": " + erreur.GetType().Name + ": " + erreur.Message + erreur.StackTrace?.Split('\n')[0]);
 		}
 	}
 
@@ -246,7 +247,7 @@ public class Hote
 
 	/// <summary>
 	/// A scene line: the object's name, then tag=, pos=, rot=, box=, trigger, texture=, camera,
-	/// audio, controller, script class names and Class.field=value.
+	/// audio (audio=CLIP with a blank clip), controller, script class names and Class.field=value.
 	/// </summary>
 	private static void Creer(List<string> mots)
 	{
@@ -291,9 +292,9 @@ public class Hote
 		{
 			o.AddComponent(typeof(Camera));
 		}
-		if (valeurs.ContainsKey("audio"))
+		if (valeurs.TryGetValue("audio", out string son))
 		{
-			o.AddComponent(typeof(AudioSource));
+			((AudioSource)o.AddComponent(typeof(AudioSource))).clip = son == null ? null : new AudioClip { name = son };
 		}
 		foreach (string mot in valeurs.Keys)
 		{

@@ -117,7 +117,7 @@ namespace UnityEngine
 				// Rows of the rotation matrix that the Z-X-Y order produces.
 				double m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
 				double m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-				double ax = Math.Asin(Math.Clamp(-m12, -1, 1));
+				double ax = Math.Atan2(-m12, Math.Sqrt(m10 * m10 + m11 * m11));
 				return new Vector3(Degrees(ax), Degrees(Math.Atan2(m02, m22)), Degrees(Math.Atan2(m10, m11)));
 			}
 		}
