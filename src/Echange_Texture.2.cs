@@ -110,8 +110,8 @@ public partial class Echange_Texture : MonoBehaviour
 					// is about to be taken off the surface.
 					if (nom_du_niveau == "niveau_1")
 					{
-						// Dialogue progress is per level. It restarts when the level changes, and
-						// on level 3 it starts at step 1 instead of 0.
+						// Dialogue progress is per level. It restarts at step 0 when the level
+						// changes.
 						if (niveau_dialogue != 1)
 						{
 							evolution_dialogue_pnj = 0;
@@ -518,7 +518,7 @@ public partial class Echange_Texture : MonoBehaviour
 					{
 						if (niveau_dialogue != 3)
 						{
-							evolution_dialogue_pnj = 1;
+							evolution_dialogue_pnj = 0;
 							niveau_dialogue = 3;
 						}
 						// Taking a hole off a surface makes that surface solid again.
@@ -1611,7 +1611,7 @@ public partial class Echange_Texture : MonoBehaviour
 							// The pylon piece placed at "ELECTRIQUE ICI" during steps 14 and 15
 							// completes the repair. The dialogue goes to step 16 and the page's
 							// stats function is called.
-							if (evolution_dialogue_pnj > 13 && evolution_dialogue_pnj < 16 && object.Equals(temp_nom_texture, "pilone_2") && mur_cible_nom == "ELECTRIQUE ICI")
+							if (evolution_dialogue_pnj > 13 && evolution_dialogue_pnj < 16 && object.Equals(temp_nom_texture, "pilone2") && mur_cible_nom == "ELECTRIQUE ICI")
 							{
 								evolution_dialogue_pnj = 16;
 								Application.ExternalCall("kongregate.stats.submit", new object[]{"Level_3_repaired", 1});
@@ -1652,7 +1652,7 @@ public partial class Echange_Texture : MonoBehaviour
 							}
 							if (mur_cible_nom != "PLACER PORTE TRAIN" && object.Equals(temp_nom_texture, "train_mur_porteouverte"))
 							{
-								cible.transform.renderer.material.mainTexture = (Texture) Resources.Load("niveau_4/train_mur_porteouverte");
+								cible.transform.renderer.material.mainTexture = (Texture) Resources.Load("niveau_4/train_mur_portefermee");
 							}
 							// Placing a bag past step 4 sets step 10. The code then looks for the
 							// other bag 2 units away on each of four sides of the same surface.

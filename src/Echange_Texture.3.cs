@@ -52,9 +52,8 @@ public partial class Echange_Texture : MonoBehaviour
 		}
 		if (RuntimeServices.EqualityOperator(texture_echangeable, 1))
 		{
-			// A 20x20 cursor centred on the screen, though the y offset of 5 is only half the 10
-			// used for x.
-			gui_curseur_central = new Rect(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Division", ProprieteCamera("pixelWidth"), 2), 10)), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Division", ProprieteCamera("pixelHeight"), 2), 5)), (float)20, (float)20);
+			// A 20x20 cursor centred on the screen.
+			gui_curseur_central = new Rect(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Division", ProprieteCamera("pixelWidth"), 2), 10)), RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Division", ProprieteCamera("pixelHeight"), 2), 10)), (float)20, (float)20);
 			GUI.Box((Rect)gui_curseur_central, texture_curseur_central, style_affichage_inventaire);
 		}
 	}

@@ -752,10 +752,10 @@ public class Player_Move : MonoBehaviour
 				position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.y, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_haut, this.limite_niveau_bas)));
 				this.transform.position = position_corrigee;
 				position_corrigee = this.transform.position;
-				position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.x, this.ajustement_y_x));
+				position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.x, this.ajustement_y_x));
 				this.transform.position = position_corrigee;
 				position_corrigee = this.transform.position;
-				position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.z, this.ajustement_y_z));
+				position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.z, this.ajustement_y_z));
 				this.transform.position = position_corrigee;
 			}
 		}

@@ -120,7 +120,7 @@ public class NiveauTests
 		Partie p = new Partie("niveau_1", ("niveau_1", Partie.Salle(MurNord + "50_mur_frigo"))).Jouer("5");
 		Assert.Contains("5 Box 598,52,150,150 50_mur_interboutons", p.Lignes);
 		Assert.Contains("5 Box 544,0,256,256 -", p.Lignes);
-		Assert.Contains(p.Lignes, l => l.StartsWith("5 Box 390,"));
+		Assert.Contains("5 Box 390,290,20,20 -", p.Lignes);
 		p.Jouer("look=180,0");
 		Assert.DoesNotContain(p.Lignes, l => l.StartsWith("6 Box 390,"));
 	}

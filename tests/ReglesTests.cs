@@ -25,6 +25,8 @@ public class ReglesTests
 			Niveau("niveau_1", Partie.Salle("", "pos=" + depart, "-4,-5,-4 4,10,4", decalages: "0,0,2 0,0,0 1,0,0")).Jouer("10 look=" + cap + ",0", "50 Vertical=1");
 			Assert.Equal((x, z), (Partie.Position("Main Camera").x, Partie.Position("Main Camera").z), new Arrondi());
 		}
+		Niveau("niveau_1", Partie.Salle("", "pos=20,1,20", "-30,-2,-30 30,10,30", decalages: "0,0,0 1,0,2 0,0,0")).Jouer("40");
+		Assert.Equal((21f, 22f), (Partie.Position("Main Camera").x, Partie.Position("Main Camera").z), new Arrondi());
 		Niveau("niveau_3", Partie.Salle(Partie.Decors3, "pos=0,1,-2", "-4,-5,-4 4,10,4", decalages: "0,0,0 0,0,0 4,0,0")).Jouer("10 look=180,0", "50 Vertical=1");
 		Assert.Equal(-12, Partie.Position("Plafond route").x, 3);
 	}
@@ -103,7 +105,7 @@ public class ReglesTests
 	}
 
 	[Fact]
-	public void FaxPorteEtSacs()
+	public void EnigmesDesNiveaux()
 	{
 		Partie p = Niveau("niveau_1", Partie.Salle("mur tag=Mur_nord pos=0,1,2 box=2,2,0.02 texture=50_mur_blanc\narmoire tag=Mur_nord pos=2,1,2 box=2,2,0.02 texture=50_mur_grossearmoire\nAmbianceFax pos=0,0,999 audio", tenue: "50_mur_fax_off_vide"));
 		p.Jouer("5", "mouse0");
@@ -120,6 +122,15 @@ public class ReglesTests
 		Assert.Equal(("valises13", "valises13"), (Partie.Texture("mur"), Partie.Texture("sac")));
 		Assert.Equal(1, Echange_Texture.les_deux_sacs);
 		p.Ordre("sound ValidationEnigme", "submit(\"Level_4_repaired\", 1)");
+
+		Niveau("niveau_4", Partie.Salle(Partie.Decors4 + "\nmur tag=Mur_nord pos=0,1,2 box=2,2,0.02 texture=mur_haut_centre", tenue: "train_mur_porteouverte")).Jouer("5", "mouse0");
+		Assert.Equal("train_mur_portefermee", Partie.Texture("mur"));
+
+		string arbre = "plateforme tag=Sol pos=0,12,0 box=4,0.02,4 texture=feuillage1\nperso tag=Mur_nord pos=0,13,2 box=2,2,0.02 texture=perso_bois_1\n\"ELECTRIQUE ICI\" tag=Mur_est pos=2,13,0 box=0.02,2,2 texture=cable_base";
+		p = Niveau("niveau_3", Partie.Salle(Partie.Decors3 + "\n" + arbre, "pos=0,13,0", "-8,-5,-8 8,20,8", tenue: "pilone2"));
+		p.Jouer("5", "mouse0", "5", "mouse0", "", "mouse0", "look=90,0", "mouse0");
+		Assert.Equal(16, Echange_Texture.evolution_dialogue_pnj);
+		Assert.NotEqual(-1, p.Image("submit(\"Level_3_repaired\", 1)"));
 	}
 
 	[Fact]
@@ -132,6 +143,13 @@ public class ReglesTests
 		p.Jouer("93 look=180,0 Vertical=1");
 		Assert.InRange(Player_Move.deplacement_depuis_dialogue, 5.5f, 5.8f);
 		Assert.Equal("Balayeur2", Partie.Texture("perso_3"));
+	}
+
+	[Fact]
+	public void LeDialogueDuNiveau3CommenceAuDebut()
+	{
+		Partie p = Niveau("niveau_3", Partie.Salle(Partie.Decors3 + "\nmur tag=Mur_nord pos=0,1,2 box=2,2,0.02 texture=perso_arbre_1")).Jouer("5", "mouse0");
+		Assert.NotNull(p.Dernier("\"PHEW, WE'RE FINALLY HERE!"));
 	}
 
 	[Fact]
