@@ -95,7 +95,7 @@ public class Hote
 			else if (cle[0] == "look")
 			{
 				float[] angles = Nombres(cle[1]);
-				Component joueur = GameObject.scene.Select(o => o.GetComponent(typeof(CharacterController))).FirstOrDefault(c => c != null);
+				CharacterController joueur = Joueur();
 				if (joueur != null)
 				{
 					joueur.transform.eulerAngles = new Vector3(angles[1], angles[0], 0);
@@ -144,7 +144,7 @@ public class Hote
 	/// <summary>Trigger messages between the controller and the trigger boxes it overlaps.</summary>
 	private void Declencheurs()
 	{
-		CharacterController joueur = GameObject.scene.Select(o => o.GetComponent(typeof(CharacterController))).OfType<CharacterController>().FirstOrDefault();
+		CharacterController joueur = Joueur();
 		if (joueur == null)
 		{
 			return;
@@ -161,6 +161,12 @@ public class Hote
 			Message(joueur, c, "OnTriggerExit");
 		}
 		dedans = maintenant;
+	}
+
+	/// <summary>The character controller of the scene, the player's.</summary>
+	private static CharacterController Joueur()
+	{
+		return GameObject.scene.Select(o => o.GetComponent(typeof(CharacterController))).OfType<CharacterController>().FirstOrDefault();
 	}
 
 	private void Message(Collider joueur, Collider declencheur, string methode)

@@ -25,8 +25,6 @@ namespace UnityEngine
 		public override bool Equals(object other) => ReferenceEquals(this, other);
 
 		public override int GetHashCode() => base.GetHashCode();
-
-		public override string ToString() => name;
 	}
 
 	public class GameObject : Object
