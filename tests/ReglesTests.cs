@@ -118,12 +118,13 @@ public class ReglesTests
 		Assert.True(Partie.Objet("plan x").collider.isTrigger);
 
 		p = Niveau("niveau_4", Partie.Salle(Partie.Decors4 + "\nmur tag=Mur_nord pos=0,1,2 box=2,2,0.02 texture=mur_haut_centre\nsac tag=Mur_nord pos=2,1,2 box=2,2,0.02 texture=paquet_2", tenue: "paquet_1"));
-		p.Jouer("5", "mouse0");
+		// Held for some frames: the train's random jolts may leave the player airborne on one.
+		p.Jouer("5", "10 mouse0");
 		Assert.Equal(("valises13", "valises13"), (Partie.Texture("mur"), Partie.Texture("sac")));
 		Assert.Equal(1, Echange_Texture.les_deux_sacs);
 		p.Ordre("sound ValidationEnigme", "submit(\"Level_4_repaired\", 1)");
 
-		Niveau("niveau_4", Partie.Salle(Partie.Decors4 + "\nmur tag=Mur_nord pos=0,1,2 box=2,2,0.02 texture=mur_haut_centre", tenue: "train_mur_porteouverte")).Jouer("5", "mouse0");
+		Niveau("niveau_4", Partie.Salle(Partie.Decors4 + "\nmur tag=Mur_nord pos=0,1,2 box=2,2,0.02 texture=mur_haut_centre", tenue: "train_mur_porteouverte")).Jouer("5", "10 mouse0");
 		Assert.Equal("train_mur_portefermee", Partie.Texture("mur"));
 
 		string arbre = "plateforme tag=Sol pos=0,12,0 box=4,0.02,4 texture=feuillage1\nperso tag=Mur_nord pos=0,13,2 box=2,2,0.02 texture=perso_bois_1\n\"ELECTRIQUE ICI\" tag=Mur_est pos=2,13,0 box=0.02,2,2 texture=cable_base";
@@ -168,6 +169,7 @@ public class ReglesTests
 		Partie pres = Niveau("niveau_4", Partie.Salle(Partie.Decors4.Replace("Sac2 pos=0,1,20", "Sac2 pos=0,1,-16"))).Jouer("200");
 		Assert.InRange(loin.Lignes.Count(l => l.Contains("sound sac")), 1, 2);
 		Assert.True(pres.Lignes.Count(l => l.Contains("sound sac")) > 20);
+		Assert.Equal(UnityEngine.Time.time * 1.2f * 1.5f, Partie.Objet("decor_sol").renderer.material.mainTextureOffset.x, 3);
 	}
 
 	private class Arrondi : System.Collections.Generic.IEqualityComparer<(float, float)>
