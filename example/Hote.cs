@@ -171,13 +171,12 @@ public class Hote
 
 	private void Message(Collider joueur, Collider declencheur, string methode)
 	{
-		foreach (MonoBehaviour s in joueur.gameObject.composants.OfType<MonoBehaviour>())
+		foreach ((Collider soi, Collider autre) in new[] { (joueur, declencheur), (declencheur, joueur) })
 		{
-			Appeler(s, methode, declencheur);
-		}
-		foreach (MonoBehaviour s in declencheur.gameObject.composants.OfType<MonoBehaviour>())
-		{
-			Appeler(s, methode, joueur);
+			foreach (MonoBehaviour s in soi.gameObject.composants.OfType<MonoBehaviour>())
+			{
+				Appeler(s, methode, autre);
+			}
 		}
 	}
 
