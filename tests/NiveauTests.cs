@@ -1,4 +1,5 @@
-// The levels' jobs (JOBS.md 8 to 18), through the host.
+// The levels' jobs (cursor, walking, looping space, restart, pushback, aim and swap, puzzles,
+// characters, HUD, end of level and game, ambience and scenery), through the host.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -75,7 +76,7 @@ public class NiveauTests
 	[Fact]
 	public void ViserEtEchanger()
 	{
-		string salle = Partie.Salle(MurNord + "50_mur_frigo\ncopie tag=Mur_nord pos=0,1,18 box=2,2,0.02 texture=50_mur_frigo\nAmbianceFrigo pos=0,1,2 audio", copies: "0,0,1");
+		string salle = Partie.Salle(MurNord + "50_mur_frigo\ncopie tag=Mur_nord pos=0,1,18 box=2,2,0.02 texture=50_mur_frigo\nAmbianceFrigo pos=0,1,2 audio\nest tag=Mur_est pos=2,1,0 box=0.02,2,2 texture=50_mur_blanc", copies: "0,0,1");
 		Partie p = new Partie("niveau_1", ("niveau_1", salle)).Jouer("5 show=Cadre");
 		Assert.Contains("pos=(0, 1, 2) rot=(270, 0, 0)", p.Dernier("show Cadre"));
 		p.Jouer("mouse0", "");
@@ -85,6 +86,8 @@ public class NiveauTests
 		Assert.Equal(1, Intro.score_switches);
 		Assert.Equal(6, p.Image("sound mur_interporte 0.6"));
 		Assert.Equal(999, Partie.Position("AmbianceFrigo").z);
+		p.Jouer("5 look=90,0 show=Cadre");
+		Assert.Contains("pos=(2, 1, 0) rot=(90, 270, 0)", p.Dernier("show Cadre"));
 	}
 
 	[Fact]

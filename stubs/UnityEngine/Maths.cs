@@ -117,7 +117,13 @@ namespace UnityEngine
 				// Rows of the rotation matrix that the Z-X-Y order produces.
 				double m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
 				double m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-				double ax = Math.Atan2(-m12, Math.Sqrt(m10 * m10 + m11 * m11));
+				double cx = Math.Sqrt(m10 * m10 + m11 * m11), ax = Math.Atan2(-m12, cx);
+				if (cx < 1e-6)
+				{
+					// At pitch +-90 the y and z turns share one axis: all of it goes to y.
+					double m20 = 2 * (x * z - w * y), m00 = 1 - 2 * (y * y + z * z);
+					return new Vector3(Degrees(ax), Degrees(Math.Atan2(-m20, m00)), 0);
+				}
 				return new Vector3(Degrees(ax), Degrees(Math.Atan2(m02, m22)), Degrees(Math.Atan2(m10, m11)));
 			}
 		}
