@@ -1,4 +1,5 @@
-// The title scene's jobs (JOBS.md 1 to 7), through the host.
+// The title scene's jobs (the logo, the menus, the language, a new game, the level select, the
+// credits and the reset of a run), through the host.
 using System.Linq;
 using Xunit;
 
