@@ -164,13 +164,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 
-		public void Play()
-		{
-			if (clip)
-			{
-				Moteur.journal.Add("sound " + clip.name + " " + Moteur.Nombre(volume));
-			}
-		}
+		public void Play() => PlayOneShot(clip, volume);
 
 		public void Stop() => Moteur.journal.Add("stop " + name);
 
