@@ -235,7 +235,9 @@ public class Player_Move : MonoBehaviour
 			this.redemarrage = Time.time;
 			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.scene_camera, "audio"), "PlayOneShot", new object[]{this.son_redemarrage}, typeof(MonoBehaviour));
 		}
-		if (Input.GetKey("r"))
+		// A key still held from before a reload has no press time in this scene, and waits for
+		// a new press.
+		if (Input.GetKey("r") && this.redemarrage > 0)
 		{
 			// The field of view grows with the cube of the time the key has been held. For
 			// example, t = 1 s gives 60 + 2.8 + 1 = 63.8. At the 2.6 s reload threshold, it gives

@@ -60,6 +60,10 @@ public class NiveauTests
 		Assert.Equal(-1, p.Image("LoadLevel"));
 		p.Jouer("135 r");
 		Assert.InRange(p.Image("LoadLevel niveau_1") - 52, 129, 132);
+		// R still held in the reloaded level waits for a new press.
+		p.Jouer("150 r show=\"Real Camera\"");
+		Assert.Single(p.Lignes, l => l.Contains("LoadLevel"));
+		Assert.Contains("fov=60", p.Dernier("show Real"));
 	}
 
 	[Fact]
