@@ -1636,7 +1636,7 @@ public partial class Echange_Texture : MonoBehaviour
 								GameObject.Find("Sac2").transform.position = cible.transform.position;
 							}
 							// The coffee machine in its spot sets step 4 from any earlier step.
-							if (mur_cible_nom == "PLACER CAFE ICI" && cible.transform.renderer.material.mainTexture.name == "machine_a_cafe")
+							if (evolution_dialogue_pnj < 4 && mur_cible_nom == "PLACER CAFE ICI" && cible.transform.renderer.material.mainTexture.name == "machine_a_cafe")
 							{
 								evolution_dialogue_pnj = 4;
 							}

@@ -334,7 +334,7 @@ public class Player_Move : MonoBehaviour
 				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
 				if (RuntimeServices.EqualityOperator(supposed_niveau, "mur_porte1"))
 				{
-					position_decalee.x += 1.2f;
+					position_decalee.x = this.transform.position.x + 1.2f;
 					this.ray_test = new Ray(position_decalee, new Vector3(0.0f, -1.0f, 0.0f));
 					if (Physics.Raycast(this.ray_test, out this.ray_cible, 1.80f))
 					{
