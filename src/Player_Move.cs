@@ -280,7 +280,7 @@ public class Player_Move : MonoBehaviour
 		this.old_movedirection = this.transform.position;
 		this.sautiller = 0;
 		Player_Move.old_grounded = Player_Move.grounded;
-		object supposed_niveau = null;
+		object nom_texture = null;
 		Vector3 position_decalee = this.transform.position;
 		Vector3 position_corrigee;
 		Vector3 position_plafond;
@@ -307,23 +307,23 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(-0.60f, -1.0f, 0.0f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f))
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
 				// A door tile is not blocking by itself. A second, straight-down probe 1.2 units
 				// further along decides. Movement is blocked only if water lies beyond the door.
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "mur_porte1"))
+				if (RuntimeServices.EqualityOperator(nom_texture, "mur_porte1"))
 				{
 					position_decalee.x -= 1.2f;
 					this.ray_test = new Ray(position_decalee, new Vector3(0.0f, -1.0f, 0.0f));
 					if (Physics.Raycast(this.ray_test, out this.ray_cible, 1.80f))
 					{
-						supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-						if (RuntimeServices.EqualityOperator(supposed_niveau, "eau1") || RuntimeServices.EqualityOperator(supposed_niveau, "eau2") || RuntimeServices.EqualityOperator(supposed_niveau, "eau3") || RuntimeServices.EqualityOperator(supposed_niveau, "mur_portenoyee"))
+						nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+						if (RuntimeServices.EqualityOperator(nom_texture, "eau1") || RuntimeServices.EqualityOperator(nom_texture, "eau2") || RuntimeServices.EqualityOperator(nom_texture, "eau3") || RuntimeServices.EqualityOperator(nom_texture, "mur_portenoyee"))
 						{
 							this.special_mur_invisible_ouest = 1;
 						}
 					}
 				}
-				else if (RuntimeServices.EqualityOperator(supposed_niveau, "eau1") || RuntimeServices.EqualityOperator(supposed_niveau, "eau2") || RuntimeServices.EqualityOperator(supposed_niveau, "eau3") || RuntimeServices.EqualityOperator(supposed_niveau, "mur_portenoyee"))
+				else if (RuntimeServices.EqualityOperator(nom_texture, "eau1") || RuntimeServices.EqualityOperator(nom_texture, "eau2") || RuntimeServices.EqualityOperator(nom_texture, "eau3") || RuntimeServices.EqualityOperator(nom_texture, "mur_portenoyee"))
 				{
 					this.special_mur_invisible_ouest = 1;
 				}
@@ -331,21 +331,21 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.60f, -1.0f, 0.0f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f))
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "mur_porte1"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "mur_porte1"))
 				{
 					position_decalee.x = this.transform.position.x + 1.2f;
 					this.ray_test = new Ray(position_decalee, new Vector3(0.0f, -1.0f, 0.0f));
 					if (Physics.Raycast(this.ray_test, out this.ray_cible, 1.80f))
 					{
-						supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-						if (RuntimeServices.EqualityOperator(supposed_niveau, "eau1") || RuntimeServices.EqualityOperator(supposed_niveau, "eau2") || RuntimeServices.EqualityOperator(supposed_niveau, "eau3") || RuntimeServices.EqualityOperator(supposed_niveau, "mur_portenoyee"))
+						nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+						if (RuntimeServices.EqualityOperator(nom_texture, "eau1") || RuntimeServices.EqualityOperator(nom_texture, "eau2") || RuntimeServices.EqualityOperator(nom_texture, "eau3") || RuntimeServices.EqualityOperator(nom_texture, "mur_portenoyee"))
 						{
 							this.special_mur_invisible_est = 1;
 						}
 					}
 				}
-				else if (RuntimeServices.EqualityOperator(supposed_niveau, "eau1") || RuntimeServices.EqualityOperator(supposed_niveau, "eau2") || RuntimeServices.EqualityOperator(supposed_niveau, "eau3") || RuntimeServices.EqualityOperator(supposed_niveau, "mur_portenoyee"))
+				else if (RuntimeServices.EqualityOperator(nom_texture, "eau1") || RuntimeServices.EqualityOperator(nom_texture, "eau2") || RuntimeServices.EqualityOperator(nom_texture, "eau3") || RuntimeServices.EqualityOperator(nom_texture, "mur_portenoyee"))
 				{
 					this.special_mur_invisible_est = 1;
 				}
@@ -353,8 +353,8 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.0f, -1.0f, -0.60f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f))
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "eau1") || RuntimeServices.EqualityOperator(supposed_niveau, "eau2") || RuntimeServices.EqualityOperator(supposed_niveau, "eau3") || RuntimeServices.EqualityOperator(supposed_niveau, "mur_portenoyee"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "eau1") || RuntimeServices.EqualityOperator(nom_texture, "eau2") || RuntimeServices.EqualityOperator(nom_texture, "eau3") || RuntimeServices.EqualityOperator(nom_texture, "mur_portenoyee"))
 				{
 					this.special_mur_invisible_sud = 1;
 				}
@@ -364,29 +364,29 @@ public class Player_Move : MonoBehaviour
 			// never counts as water and never blocks entry.
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "eau1") || RuntimeServices.EqualityOperator(supposed_niveau, "eau2") || RuntimeServices.EqualityOperator(supposed_niveau, "eau3") || RuntimeServices.EqualityOperator(supposed_niveau, "mur_portenoyee"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "eau1") || RuntimeServices.EqualityOperator(nom_texture, "eau2") || RuntimeServices.EqualityOperator(nom_texture, "eau3") || RuntimeServices.EqualityOperator(nom_texture, "mur_portenoyee"))
 				{
 					this.special_mur_invisible_nord = 1;
 				}
 			}
-			object supposed_niveau_x = null;
-			object supposed_niveau_z = null;
+			object point_x = null;
+			object point_z = null;
 			// Samples an 11 × 11 grid of points 2 units apart, centred on the player, casting down
 			// from height 1. Every water tile it finds gets its texture scrolled down by 0.4 per
 			// second of frame time. A tile hit by more than one grid ray is scrolled more than
 			// once that frame.
 			for (int i = -5; 5 >= i; i++)
 			{
-				supposed_niveau_z = this.transform.position.z + i * 2;
+				point_z = this.transform.position.z + i * 2;
 				for (int j = -5; 5 >= j; j++)
 				{
-					supposed_niveau_x = this.transform.position.x + j * 2;
-					this.ray_test = new Ray(new Vector3(RuntimeServices.UnboxSingle(supposed_niveau_x), 1.0f, RuntimeServices.UnboxSingle(supposed_niveau_z)), new Vector3(0.0f, -1.0f, 0.0f));
+					point_x = this.transform.position.x + j * 2;
+					this.ray_test = new Ray(new Vector3(RuntimeServices.UnboxSingle(point_x), 1.0f, RuntimeServices.UnboxSingle(point_z)), new Vector3(0.0f, -1.0f, 0.0f));
 					if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f))
 					{
-						supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-						if (RuntimeServices.EqualityOperator(supposed_niveau, "eau1") || RuntimeServices.EqualityOperator(supposed_niveau, "eau2") || RuntimeServices.EqualityOperator(supposed_niveau, "eau3"))
+						nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+						if (RuntimeServices.EqualityOperator(nom_texture, "eau1") || RuntimeServices.EqualityOperator(nom_texture, "eau2") || RuntimeServices.EqualityOperator(nom_texture, "eau3"))
 						{
 							this.offset = Time.time * 1.2f;
 							materiau = this.ray_cible.transform.renderer.material;
@@ -409,8 +409,8 @@ public class Player_Move : MonoBehaviour
 			{
 				if (this.ray_cible.transform.name != "Fin du niveau")
 				{
-					supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-					if (RuntimeServices.EqualityOperator(supposed_niveau, "Ronces_feuillage"))
+					nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+					if (RuntimeServices.EqualityOperator(nom_texture, "Ronces_feuillage"))
 					{
 						this.sautiller = 1;
 					}
@@ -451,14 +451,14 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(-0.750f, -1.0f, 0.0f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
 				// In niveau_3, ladder textures take priority over brambles. Brambles only act as
 				// walls while the player is not already hopping on them.
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_tronc") || RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_mur"))
+				if (RuntimeServices.EqualityOperator(nom_texture, "Echelle_tronc") || RuntimeServices.EqualityOperator(nom_texture, "Echelle_mur"))
 				{
 					this.special_echelle = 1;
 				}
-				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(supposed_niveau, "Ronces_feuillage"))
+				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(nom_texture, "Ronces_feuillage"))
 				{
 					this.special_mur_invisible_ouest = 1;
 				}
@@ -466,12 +466,12 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.750f, -1.0f, 0.0f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_tronc") || RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_mur"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "Echelle_tronc") || RuntimeServices.EqualityOperator(nom_texture, "Echelle_mur"))
 				{
 					this.special_echelle = 1;
 				}
-				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(supposed_niveau, "Ronces_feuillage"))
+				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(nom_texture, "Ronces_feuillage"))
 				{
 					this.special_mur_invisible_est = 1;
 				}
@@ -479,12 +479,12 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.0f, -1.0f, -0.750f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_tronc") || RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_mur"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "Echelle_tronc") || RuntimeServices.EqualityOperator(nom_texture, "Echelle_mur"))
 				{
 					this.special_echelle = 1;
 				}
-				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(supposed_niveau, "Ronces_feuillage"))
+				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(nom_texture, "Ronces_feuillage"))
 				{
 					this.special_mur_invisible_sud = 1;
 				}
@@ -492,12 +492,12 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.0f, -1.0f, 0.750f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 2.0f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_tronc") || RuntimeServices.EqualityOperator(supposed_niveau, "Echelle_mur"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "Echelle_tronc") || RuntimeServices.EqualityOperator(nom_texture, "Echelle_mur"))
 				{
 					this.special_echelle = 1;
 				}
-				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(supposed_niveau, "Ronces_feuillage"))
+				else if (this.sautiller == 0 && RuntimeServices.EqualityOperator(nom_texture, "Ronces_feuillage"))
 				{
 					this.special_mur_invisible_nord = 1;
 				}
@@ -508,8 +508,8 @@ public class Player_Move : MonoBehaviour
 			// In niveau_4, the texture on the "DETECTION TYPE WAGON" object selects the current
 			// section. Each section is 40 units long along z, and four of them are tiled:
 			this.target_boucle_xyz = GameObject.Find("DETECTION TYPE WAGON");
-			supposed_niveau = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.target_boucle_xyz, "transform"), "renderer"), "material"), "mainTexture"), "name");
-			if (RuntimeServices.EqualityOperator(supposed_niveau, "panneau_passagers"))
+			nom_texture = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.target_boucle_xyz, "transform"), "renderer"), "material"), "mainTexture"), "name");
+			if (RuntimeServices.EqualityOperator(nom_texture, "panneau_passagers"))
 			{
 				// The active section's bounds replace the z limits read in Start every frame,
 				// before the generic z wrap runs. That wrap then loops the player within this
@@ -544,7 +544,7 @@ public class Player_Move : MonoBehaviour
 				this.sac_2 = GameObject.Find("Sac2");
 				((GameObject)this.sac_2).audio.volume = 1f;
 			}
-			else if (RuntimeServices.EqualityOperator(supposed_niveau, "panneau_bar"))
+			else if (RuntimeServices.EqualityOperator(nom_texture, "panneau_bar"))
 			{
 				// Dialogue steps here are guarded by the current value, so entering a section only
 				// advances dialogue from the listed states.
@@ -577,7 +577,7 @@ public class Player_Move : MonoBehaviour
 				this.sac_2 = GameObject.Find("Sac2");
 				((GameObject)this.sac_2).audio.volume = 0f;
 			}
-			else if (RuntimeServices.EqualityOperator(supposed_niveau, "panneau_maintenance"))
+			else if (RuntimeServices.EqualityOperator(nom_texture, "panneau_maintenance"))
 			{
 				if (Echange_Texture.evolution_dialogue_pnj > 17 && Echange_Texture.evolution_dialogue_pnj < 23)
 				{
@@ -651,8 +651,8 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(-0.60f, -0.80f, 0.0f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 1.50f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "escaliers"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "escaliers"))
 				{
 					this.special_echelle = 1;
 				}
@@ -660,8 +660,8 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.60f, -0.80f, 0.0f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 1.50f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "escaliers"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "escaliers"))
 				{
 					this.special_echelle = 1;
 				}
@@ -669,8 +669,8 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.0f, -0.80f, -0.60f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 1.50f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "escaliers"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "escaliers"))
 				{
 					this.special_echelle = 1;
 				}
@@ -678,8 +678,8 @@ public class Player_Move : MonoBehaviour
 			this.ray_test = new Ray(this.transform.position, new Vector3(0.0f, -0.80f, 0.60f));
 			if (Physics.Raycast(this.ray_test, out this.ray_cible, 1.50f) && this.ray_cible.transform.name != "Fin du niveau")
 			{
-				supposed_niveau = this.ray_cible.transform.renderer.material.mainTexture.name;
-				if (RuntimeServices.EqualityOperator(supposed_niveau, "escaliers"))
+				nom_texture = this.ray_cible.transform.renderer.material.mainTexture.name;
+				if (RuntimeServices.EqualityOperator(nom_texture, "escaliers"))
 				{
 					this.special_echelle = 1;
 				}
