@@ -748,16 +748,16 @@ public class Player_Move : MonoBehaviour
 			}
 			// The bottom wrap only runs while airborne. It adds the box height and shifts x and z
 			// by the y-crossing offsets. For example, with bounds 0..20, y = -0.1 becomes 19.9.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", (object)this.transform.position.y, this.limite_niveau_bas)))
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", this.transform.position.y, this.limite_niveau_bas)))
 			{
 				position_corrigee = this.transform.position;
-				position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.y, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_haut, this.limite_niveau_bas)));
+				position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.y, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_haut, this.limite_niveau_bas)));
 				this.transform.position = position_corrigee;
 				position_corrigee = this.transform.position;
-				position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.x, this.ajustement_y_x));
+				position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.x, this.ajustement_y_x));
 				this.transform.position = position_corrigee;
 				position_corrigee = this.transform.position;
-				position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.z, this.ajustement_y_z));
+				position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.z, this.ajustement_y_z));
 				this.transform.position = position_corrigee;
 			}
 		}
@@ -782,7 +782,7 @@ public class Player_Move : MonoBehaviour
 		// Crossing the min x bound adds the box width. niveau_4 uses a fixed 16 instead, because
 		// its z bounds are rewritten per section. For example, with bounds -8..8, x = -8.1 becomes
 		// 7.9.
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", (object)this.transform.position.x, this.limite_niveau_x_moins)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", this.transform.position.x, this.limite_niveau_x_moins)))
 		{
 			if (this.nom_du_niveau == "niveau_4")
 			{
@@ -793,29 +793,29 @@ public class Player_Move : MonoBehaviour
 			else
 			{
 				position_corrigee = this.transform.position;
-				position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.x, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_x_plus, this.limite_niveau_x_moins)));
+				position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.x, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_x_plus, this.limite_niveau_x_moins)));
 				this.transform.position = position_corrigee;
 			}
 			// Every axis wrap also shifts the other two axes by that axis's adjustment. Crossing
 			// in the opposite direction subtracts the same values, so a round trip returns to the
 			// start.
 			position_corrigee = this.transform.position;
-			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.y, this.ajustement_x_y));
+			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.y, this.ajustement_x_y));
 			this.transform.position = position_corrigee;
 			position_corrigee = this.transform.position;
-			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.z, this.ajustement_x_z));
+			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.z, this.ajustement_x_z));
 			this.transform.position = position_corrigee;
 		}
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", (object)this.transform.position.x, this.limite_niveau_x_plus)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", this.transform.position.x, this.limite_niveau_x_plus)))
 		{
 			position_corrigee = this.transform.position;
-			position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.x, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_x_plus, this.limite_niveau_x_moins)));
+			position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.transform.position.x, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_x_plus, this.limite_niveau_x_moins)));
 			this.transform.position = position_corrigee;
 			position_corrigee = this.transform.position;
-			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.y, this.ajustement_x_y));
+			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.transform.position.y, this.ajustement_x_y));
 			this.transform.position = position_corrigee;
 			position_corrigee = this.transform.position;
-			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.z, this.ajustement_x_z));
+			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.transform.position.z, this.ajustement_x_z));
 			this.transform.position = position_corrigee;
 			// Crossing the east edge of niveau_2 advances dialogue only from states 5 or 6.
 			if (this.nom_du_niveau == "niveau_2")
@@ -826,16 +826,16 @@ public class Player_Move : MonoBehaviour
 				}
 			}
 		}
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", (object)this.transform.position.z, this.limite_niveau_z_moins)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", this.transform.position.z, this.limite_niveau_z_moins)))
 		{
 			position_corrigee = this.transform.position;
-			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.z, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_z_plus, this.limite_niveau_z_moins)));
+			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.z, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_z_plus, this.limite_niveau_z_moins)));
 			this.transform.position = position_corrigee;
 			position_corrigee = this.transform.position;
-			position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.x, this.ajustement_z_x));
+			position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.x, this.ajustement_z_x));
 			this.transform.position = position_corrigee;
 			position_corrigee = this.transform.position;
-			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)this.transform.position.y, this.ajustement_z_y));
+			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", this.transform.position.y, this.ajustement_z_y));
 			this.transform.position = position_corrigee;
 			if (this.nom_du_niveau == "niveau_3")
 			{
@@ -843,7 +843,7 @@ public class Player_Move : MonoBehaviour
 				// folded back by 30 units whenever it leaves -15..15, so it never drifts out of
 				// view.
 				position_plafond = GameObject.Find("Plafond route").transform.position;
-				position_plafond.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)GameObject.Find("Plafond route").transform.position.x, this.ajustement_z_x));
+				position_plafond.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", GameObject.Find("Plafond route").transform.position.x, this.ajustement_z_x));
 				GameObject.Find("Plafond route").transform.position = position_plafond;
 				if (GameObject.Find("Plafond route").transform.position.x > 15)
 				{
@@ -853,21 +853,21 @@ public class Player_Move : MonoBehaviour
 				}
 			}
 		}
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", (object)this.transform.position.z, this.limite_niveau_z_plus)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", this.transform.position.z, this.limite_niveau_z_plus)))
 		{
 			position_corrigee = this.transform.position;
-			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.z, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_z_plus, this.limite_niveau_z_moins)));
+			position_corrigee.z = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.transform.position.z, RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.limite_niveau_z_plus, this.limite_niveau_z_moins)));
 			this.transform.position = position_corrigee;
 			position_corrigee = this.transform.position;
-			position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.x, this.ajustement_z_x));
+			position_corrigee.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.transform.position.x, this.ajustement_z_x));
 			this.transform.position = position_corrigee;
 			position_corrigee = this.transform.position;
-			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)this.transform.position.y, this.ajustement_z_y));
+			position_corrigee.y = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", this.transform.position.y, this.ajustement_z_y));
 			this.transform.position = position_corrigee;
 			if (this.nom_du_niveau == "niveau_3")
 			{
 				position_plafond = GameObject.Find("Plafond route").transform.position;
-				position_plafond.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)GameObject.Find("Plafond route").transform.position.x, this.ajustement_z_x));
+				position_plafond.x = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", GameObject.Find("Plafond route").transform.position.x, this.ajustement_z_x));
 				GameObject.Find("Plafond route").transform.position = position_plafond;
 				if (GameObject.Find("Plafond route").transform.position.x < -15)
 				{
@@ -880,7 +880,7 @@ public class Player_Move : MonoBehaviour
 		// The move is applied after all teleports. The collision flags it returns decide grounded
 		// for the next frame.
 		CharacterController controller = (CharacterController)this.GetComponent(typeof(CharacterController));
-		CollisionFlags flags = controller.Move((this.moveDirection * Time.deltaTime));
+		CollisionFlags flags = controller.Move(this.moveDirection * Time.deltaTime);
 		// Gravity is not applied on ladders, so vertical speed does not build up while climbing.
 		if (this.special_echelle == 0)
 		{
@@ -993,33 +993,33 @@ public class Player_Move : MonoBehaviour
 			{
 				this.sac_1 = GameObject.Find("Sac1");
 				this.sac_2 = GameObject.Find("Sac2");
-				this.distance_sacs_v3 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", (object)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.sac_1, "transform"), "position"), (object)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.sac_2, "transform"), "position"));
-				RuntimeServices.SetProperty(this.distance_sacs_v3, "x", (object)UnityRuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "x")}, typeof(MonoBehaviour)));
-				RuntimeServices.SetProperty(this.distance_sacs_v3, "y", (object)UnityRuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "y")}, typeof(MonoBehaviour)));
-				RuntimeServices.SetProperty(this.distance_sacs_v3, "z", (object)UnityRuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "z")}, typeof(MonoBehaviour)));
-				this.distance_sacs = RuntimeServices.InvokeBinaryOperator("op_Addition", (object)RuntimeServices.InvokeBinaryOperator("op_Addition", (object)UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "x"), (object)UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "y")), (object)UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "z"));
+				this.distance_sacs_v3 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.sac_1, "transform"), "position"), UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.sac_2, "transform"), "position"));
+				RuntimeServices.SetProperty(this.distance_sacs_v3, "x", UnityRuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "x")}, typeof(MonoBehaviour)));
+				RuntimeServices.SetProperty(this.distance_sacs_v3, "y", UnityRuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "y")}, typeof(MonoBehaviour)));
+				RuntimeServices.SetProperty(this.distance_sacs_v3, "z", UnityRuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "z")}, typeof(MonoBehaviour)));
+				this.distance_sacs = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "x"), UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "y")), UnityRuntimeServices.GetProperty(this.distance_sacs_v3, "z"));
 				// The bag click frequency is 14 divided by the Manhattan distance between the
 				// bags. It is raised to at least 0.7. Values above 1 are cubed, so it speeds up
 				// sharply as the bags close in.
-				object frequence_sacs = RuntimeServices.InvokeBinaryOperator("op_Division", (object)14, this.distance_sacs);
-				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", frequence_sacs, (object)0.70f)))
+				object frequence_sacs = RuntimeServices.InvokeBinaryOperator("op_Division", 14, this.distance_sacs);
+				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", frequence_sacs, 0.70f)))
 				{
 					frequence_sacs = 0.70f;
 				}
-				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", frequence_sacs, (object)1.0f)))
+				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", frequence_sacs, 1.0f)))
 				{
-					frequence_sacs = RuntimeServices.InvokeBinaryOperator("op_Multiply", (object)RuntimeServices.InvokeBinaryOperator("op_Multiply", frequence_sacs, frequence_sacs), frequence_sacs);
+					frequence_sacs = RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Multiply", frequence_sacs, frequence_sacs), frequence_sacs);
 				}
 				// son_sac_ondulation records which half of the sine wave was last seen. Each bag
 				// restarts exactly once per half-cycle instead of every frame, alternating Sac1 on
 				// the rising half and Sac2 on the falling half.
-				if (this.son_sac_ondulation == 1 && Mathf.Sin(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Multiply", (object)this.offset, frequence_sacs))) > 0.0f)
+				if (this.son_sac_ondulation == 1 && Mathf.Sin(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Multiply", this.offset, frequence_sacs))) > 0.0f)
 				{
 					this.son_sac_ondulation = 2;
 					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.sac_1, "audio"), "Stop", new object[0], typeof(MonoBehaviour));
 					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.sac_1, "audio"), "Play", new object[0], typeof(MonoBehaviour));
 				}
-				else if (this.son_sac_ondulation == 2 && Mathf.Sin(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Multiply", (object)this.offset, frequence_sacs))) < 0.0f)
+				else if (this.son_sac_ondulation == 2 && Mathf.Sin(RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Multiply", this.offset, frequence_sacs))) < 0.0f)
 				{
 					this.son_sac_ondulation = 1;
 					UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(this.sac_2, "audio"), "Stop", new object[0], typeof(MonoBehaviour));
@@ -1082,7 +1082,6 @@ public class Player_Move : MonoBehaviour
 			// at plop = 4.
 			if (!(this.plop <= 0))
 			{
-				((GameObject)this.scene_camera).camera.fieldOfView = 60 + this.plop * 15;
 				((GameObject)this.scene_camera).camera.fieldOfView = 60 + this.plop * 15;
 				position_corrigee = this.transform.position;
 				position_corrigee.y = this.transform.position.y - this.plop * this.plop / 40;
