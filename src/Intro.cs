@@ -135,9 +135,9 @@ public class Intro : MonoBehaviour
             if (Input.GetKeyDown("left") || Input.GetKeyDown("up") || Input.GetKeyDown("z") || Input.GetKeyDown("q") || Input.GetKeyDown("a") || Input.GetKeyDown("w"))
             {
                 numero_menu--;
-                ((AudioSource)audio).volume = 0.5f;
+                audio.volume = 0.5f;
                 son_menu = (AudioClip)Resources.Load("Sounds/BipMolette");
-                ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)));
+                audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)));
                 // The main menu has entries 1 to 8 and wraps at both ends.
                 if (numero_menu == 0)
                 {
@@ -149,7 +149,7 @@ public class Intro : MonoBehaviour
             {
                 numero_menu++;
                 son_menu = (AudioClip)Resources.Load("Sounds/BipMolette");
-                ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.5f);
+                audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.5f);
                 // Wraps past the last entry back to the first.
                 if (numero_menu == 9)
                 {
@@ -166,15 +166,15 @@ public class Intro : MonoBehaviour
                     case 2:
                     {
                         son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                        ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                        audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                         menu_actuel = "Nouveau";
                         menu_actuel = "Intro_images";
                         numero_menu = 1;
                         // A new game always starts at level 1; the level menu sets its own value.
                         starting_level = 1;
-                        ((AudioSource)audio).Stop();
-                        ((AudioSource)audio).clip = musique_intro_images;
-                        ((AudioSource)audio).Play();
+                        audio.Stop();
+                        audio.clip = musique_intro_images;
+                        audio.Play();
                         // Starts the clock for the first intro picture.
                         temps = Time.time;
                         break;
@@ -183,7 +183,7 @@ public class Intro : MonoBehaviour
                     case 4:
                     {
                         son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                        ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                        audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                         // The level menu opens on its first entry.
                         numero_menu = 1;
                         menu_actuel = "Niveau";
@@ -201,7 +201,7 @@ public class Intro : MonoBehaviour
                     case 6:
                     {
                         son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                        ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                        audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                         // Toggles only between en and fr; any other value of langue is left as it
                         // is.
                         if (langue == "en")
@@ -229,7 +229,7 @@ public class Intro : MonoBehaviour
                 {
                     numero_menu--;
                     son_menu = (AudioClip)Resources.Load("Sounds/BipMolette");
-                    ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.5f);
+                    audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.5f);
                     // The level menu has entries 1 to 6 and wraps at both ends.
                     if (numero_menu == 0)
                     {
@@ -241,7 +241,7 @@ public class Intro : MonoBehaviour
                 {
                     numero_menu++;
                     son_menu = (AudioClip)Resources.Load("Sounds/BipMolette");
-                    ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.5f);
+                    audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.5f);
                     if (numero_menu == 7)
                     {
                         numero_menu = 1;
@@ -257,7 +257,7 @@ public class Intro : MonoBehaviour
                         case 1:
                         {
                             son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                            ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                            audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                             starting_level = 1;
                             Application.LoadLevel("niveau_1");
                             break;
@@ -266,7 +266,7 @@ public class Intro : MonoBehaviour
                         case 2:
                         {
                             son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                            ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                            audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                             starting_level = 2;
                             Application.LoadLevel("niveau_2");
                             break;
@@ -275,7 +275,7 @@ public class Intro : MonoBehaviour
                         case 3:
                         {
                             son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                            ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                            audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                             starting_level = 3;
                             Application.LoadLevel("niveau_3");
                             break;
@@ -284,7 +284,7 @@ public class Intro : MonoBehaviour
                         case 4:
                         {
                             son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                            ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                            audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                             starting_level = 4;
                             Application.LoadLevel("niveau_4");
                             break;
@@ -293,7 +293,7 @@ public class Intro : MonoBehaviour
                         case 5:
                         {
                             son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                            ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                            audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                             starting_level = 5;
                             Application.LoadLevel("niveau_5");
                             break;
@@ -302,7 +302,7 @@ public class Intro : MonoBehaviour
                         case 6:
                         {
                             son_menu = (AudioClip)Resources.Load("Sounds/BipMoletteValidation");
-                            ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
+                            audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)), 0.8f);
                             // Returns to entry 4 of the main menu, the one that opened this menu.
                             numero_menu = 4;
                             menu_actuel = "Principal";
@@ -318,9 +318,9 @@ public class Intro : MonoBehaviour
                     if (Input.GetKeyDown("right") || Input.GetKeyDown("down") || Input.GetKeyDown("s") || Input.GetKeyDown("d") || Input.GetKeyDown("enter") || Input.GetKeyDown("return"))
                     {
                         numero_menu--;
-                        ((AudioSource)audio).volume = 0.5f;
+                        audio.volume = 0.5f;
                         son_menu = (AudioClip)Resources.Load("Sounds/BipMolette");
-                        ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)));
+                        audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)));
                         // Same wrap as the main menu, entries 1 to 8.
                         if (numero_menu == 0)
                         {
@@ -409,9 +409,9 @@ public class Intro : MonoBehaviour
                                     // happens once on entering frame 4, not every Update.
                                     if (temps_intro == 0)
                                     {
-                                        ((AudioSource)audio).Stop();
-                                        ((AudioSource)audio).clip = musique_intro_images_bug;
-                                        ((AudioSource)audio).Play();
+                                        audio.Stop();
+                                        audio.clip = musique_intro_images_bug;
+                                        audio.Play();
                                         temps_intro = 1;
                                     }
 
@@ -445,7 +445,7 @@ public class Intro : MonoBehaviour
                                             if (temps_intro == 0)
                                             {
                                                 son_menu = (AudioClip)Resources.Load("Sounds/EnigmeValise1");
-                                                ((AudioSource)audio).PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)));
+                                                audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(son_menu, typeof(AudioClip)));
                                             }
 
                                             // From frame 6 on, temps_intro counts Update calls
@@ -542,30 +542,30 @@ public class Intro : MonoBehaviour
             // = 1.0, at 2 s it is 0.25.
             if (!(Time.time <= 0.5f))
             {
-                ((AudioSource)audio).volume = 1.25f - (Time.time / 2);
+                audio.volume = 1.25f - (Time.time / 2);
             }
 
             // After two seconds the main menu takes over at full volume. numero_menu keeps its
             // last logo value (1 to 4), so the menu opens on that entry.
             if (!(Time.time <= 2))
             {
-                ((AudioSource)audio).volume = 1;
+                audio.volume = 1;
                 menu_actuel = "Principal";
-                ((AudioSource)audio).clip = musique_menu_principal;
-                ((AudioSource)audio).Play();
+                audio.clip = musique_menu_principal;
+                audio.Play();
             }
         }
         else
         {
             if (menu_actuel == "Principal")
             {
-                ((AudioSource)audio).volume = 0.6f + (Mathf.Sin(Time.time - 2) / 6);
+                audio.volume = 0.6f + (Mathf.Sin(Time.time - 2) / 6);
                 // Restarts the menu music only when another clip is loaded, so coming back from
                 // the level menu or credits switches music without restarting it on every call.
-                if ((UnityEngine.Object)((AudioSource)audio).clip != (UnityEngine.Object)musique_menu_principal)
+                if (audio.clip != musique_menu_principal)
                 {
-                    ((AudioSource)audio).clip = musique_menu_principal;
-                    ((AudioSource)audio).Play();
+                    audio.clip = musique_menu_principal;
+                    audio.Play();
                 }
 
                 // Any langue other than fr shows the English pictures.
@@ -697,11 +697,11 @@ public class Intro : MonoBehaviour
             // call is drawn in the same call.
             if (menu_actuel == "Niveau")
             {
-                ((AudioSource)audio).volume = 0.6f + (Mathf.Sin(Time.time - 2) / 6);
-                if ((UnityEngine.Object)((AudioSource)audio).clip != (UnityEngine.Object)musique_menu_principal)
+                audio.volume = 0.6f + (Mathf.Sin(Time.time - 2) / 6);
+                if (audio.clip != musique_menu_principal)
                 {
-                    ((AudioSource)audio).clip = musique_menu_principal;
-                    ((AudioSource)audio).Play();
+                    audio.clip = musique_menu_principal;
+                    audio.Play();
                 }
 
                 // Each level-menu entry has its own picture per language, with a fixed background.
@@ -803,13 +803,13 @@ public class Intro : MonoBehaviour
 
             if (menu_actuel == "Credits")
             {
-                ((AudioSource)audio).volume = 0.8f;
+                audio.volume = 0.8f;
                 // Same guard as the menus: the credits music starts once and is not restarted on
                 // each OnGUI call.
-                if ((UnityEngine.Object)((AudioSource)audio).clip != (UnityEngine.Object)musique_credits)
+                if (audio.clip != musique_credits)
                 {
-                    ((AudioSource)audio).clip = musique_credits;
-                    ((AudioSource)audio).Play();
+                    audio.clip = musique_credits;
+                    audio.Play();
                 }
 
                 texture_affichage_menu = (Texture2D)Resources.Load("niveau_0/Credits");
@@ -884,21 +884,21 @@ public class Intro : MonoBehaviour
         // Every branch draws the picture as a square as wide as the camera, shifted up by half the
         // width-height difference to centre it vertically: at 1024x768 the rect is (0, -128, 1024,
         // 1024).
-        if (!(taille_fond_x <= ((Component)transform).camera.pixelWidth))
+        if (!(taille_fond_x <= transform.camera.pixelWidth))
         {
-            gui_menu = new Rect(0, 0 - (Mathf.Abs(((Component)transform).camera.pixelWidth - ((Component)transform).camera.pixelHeight) / 2f), (float)((Component)transform).camera.pixelWidth, (float)((Component)transform).camera.pixelWidth);
+            gui_menu = new Rect(0, 0 - (Mathf.Abs(transform.camera.pixelWidth - transform.camera.pixelHeight) / 2f), transform.camera.pixelWidth, transform.camera.pixelWidth);
             UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { gui_menu, texture_affichage_menu, style_affichage_menu }, typeof(MonoBehaviour));
         }
         else
         {
-            if (!(taille_fond_y <= ((Component)transform).camera.pixelHeight))
+            if (!(taille_fond_y <= transform.camera.pixelHeight))
             {
-                gui_menu = new Rect(0, 0 - (Mathf.Abs(((Component)transform).camera.pixelWidth - ((Component)transform).camera.pixelHeight) / 2f), (float)((Component)transform).camera.pixelWidth, (float)((Component)transform).camera.pixelWidth);
+                gui_menu = new Rect(0, 0 - (Mathf.Abs(transform.camera.pixelWidth - transform.camera.pixelHeight) / 2f), transform.camera.pixelWidth, transform.camera.pixelWidth);
                 UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { gui_menu, texture_affichage_menu, style_affichage_menu }, typeof(MonoBehaviour));
             }
             else
             {
-                gui_menu = new Rect(0, 0 - (Mathf.Abs(((Component)transform).camera.pixelWidth - ((Component)transform).camera.pixelHeight) / 2f), (float)((Component)transform).camera.pixelWidth, (float)((Component)transform).camera.pixelWidth);
+                gui_menu = new Rect(0, 0 - (Mathf.Abs(transform.camera.pixelWidth - transform.camera.pixelHeight) / 2f), transform.camera.pixelWidth, transform.camera.pixelWidth);
                 UnityRuntimeServices.Invoke(typeof(GUI), "Box", new object[] { gui_menu, texture_affichage_menu, style_affichage_menu }, typeof(MonoBehaviour));
             }
         }
