@@ -15,14 +15,11 @@ public class Collision_is_trigger : MonoBehaviour
 	/// </summary>
 	public void OnTriggerEnter(Collider other)
 	{
-		object rotationX = null;
-		object rotationY = null;
-		object rotationZ = null;
 		// The angles are boxed into object, so every comparison below goes through RuntimeServices
 		// at run time rather than direct float comparison.
-		rotationX = base.transform.rotation.eulerAngles.x;
-		rotationY = base.transform.rotation.eulerAngles.y;
-		rotationZ = base.transform.rotation.eulerAngles.z;
+		object rotationX = base.transform.rotation.eulerAngles.x;
+		object rotationY = base.transform.rotation.eulerAngles.y;
+		object rotationZ = base.transform.rotation.eulerAngles.z;
 		// Only a collider whose GameObject is named exactly "Main Camera" counts. Renaming the
 		// camera silently stops every update here.
 		if (other.name == "Main Camera")
@@ -121,12 +118,9 @@ public class Collision_is_trigger : MonoBehaviour
 	/// </summary>
 	public void OnTriggerStay(Collider other)
 	{
-		object rotationX = null;
-		object rotationY = null;
-		object rotationZ = null;
-		rotationX = base.transform.rotation.eulerAngles.x;
-		rotationY = base.transform.rotation.eulerAngles.y;
-		rotationZ = base.transform.rotation.eulerAngles.z;
+		object rotationX = base.transform.rotation.eulerAngles.x;
+		object rotationY = base.transform.rotation.eulerAngles.y;
+		object rotationZ = base.transform.rotation.eulerAngles.z;
 		if (other.name == "Main Camera")
 		{
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", new object[]
@@ -211,12 +205,9 @@ public class Collision_is_trigger : MonoBehaviour
 	/// </summary>
 	public void OnTriggerExit(Collider other)
 	{
-		object rotationX = null;
-		object rotationY = null;
-		object rotationZ = null;
-		rotationX = base.transform.rotation.eulerAngles.x;
-		rotationY = base.transform.rotation.eulerAngles.y;
-		rotationZ = base.transform.rotation.eulerAngles.z;
+		object rotationX = base.transform.rotation.eulerAngles.x;
+		object rotationY = base.transform.rotation.eulerAngles.y;
+		object rotationZ = base.transform.rotation.eulerAngles.z;
 		if (other.name == "Main Camera")
 		{
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", new object[]
