@@ -1059,7 +1059,7 @@ public partial class Echange_Texture : MonoBehaviour
 							mur_sol_plafond = (Texture) Resources.Load(nom_du_niveau + "/" + prefixe);
 							// The Unity Object conversion is false when Resources.Load found
 							// nothing. That variant then falls back to the empty ceiling texture.
-							if (!(bool) mur_sol_plafond)
+							if (!mur_sol_plafond)
 							{
 								mur_sol_plafond = (Texture) Resources.Load("niveau_1/25_mur_vide");
 							}
@@ -1614,7 +1614,7 @@ public partial class Echange_Texture : MonoBehaviour
 							if (evolution_dialogue_pnj > 13 && evolution_dialogue_pnj < 16 && object.Equals(temp_nom_texture, "pilone2") && mur_cible_nom == "ELECTRIQUE ICI")
 							{
 								evolution_dialogue_pnj = 16;
-								Application.ExternalCall("kongregate.stats.submit", new object[]{"Level_3_repaired", 1});
+								Application.ExternalCall("kongregate.stats.submit", "Level_3_repaired", 1);
 							}
 							// Placing the hole at the top of the trunk during step 20 moves the
 							// dialogue to step 21.
@@ -1723,7 +1723,7 @@ public partial class Echange_Texture : MonoBehaviour
 								{
 									evolution_dialogue_pnj = 16;
 								}
-								Application.ExternalCall("kongregate.stats.submit", new object[]{"Level_4_repaired", 1});
+								Application.ExternalCall("kongregate.stats.submit", "Level_4_repaired", 1);
 							}
 						}
 						// The placement sound is chosen from the texture now on the surface. Names
